@@ -24,8 +24,10 @@ has() { # text, then the strings it must hold
     local s
     for s in "${@:2}"; do [[ $1 == *"$s"* ]] || { echo "missing: $s"; return 1; }; done
 }
+example=$(curl -s "$URL/Default.aspx")
+bad=$(curl -s "$URL/BadInput.aspx")
 frame() { # the example page's iframe src on $1
-    curl -s "$URL/Default.aspx" | grep -o "src=\"[^\"]*$1[^\"]*\"" | sed 's/^src="//; s/"$//; s/&amp;/\&/g'
+    grep -o "src=\"[^\"]*$1[^\"]*\"" <<< "$example" | sed 's/^src="//; s/"$//; s/&amp;/\&/g'
 }
 
 test_line_chart() {
@@ -39,17 +41,15 @@ test_pie_chart() {
         'flotr-grid-label">45.00%<' 'flotr-grid-label">30.00%<' 'flotr-grid-label">25.00%<'
 }
 test_line_errors() {
-    local page=$(curl -s "$URL/BadInput.aspx")
-    has "$page" '"lineName_spanErr">第2個指標名稱不得為空<br/></span>' '"lineNumber_spanErr">第1組第2個值須為數值<br/></span>' \
-        '"lineCount_spanErr">值組名稱數量與值組群組數量不合<br/></span>' && [[ $page != *_lineFrame* ]]
+    has "$bad" '"lineName_spanErr">第2個指標名稱不得為空<br/></span>' '"lineNumber_spanErr">第1組第2個值須為數值<br/></span>' \
+        '"lineCount_spanErr">值組名稱數量與值組群組數量不合<br/></span>' && [[ $bad != *_lineFrame* ]]
 }
 test_pie_errors() {
-    local page=$(curl -s "$URL/BadInput.aspx")
-    has "$page" '"pieName_spanErr">第2個指標名稱不得為空<br/></span>' '"pieValue_spanErr">第2個值不得為空<br/></span>' &&
-        [[ $page != *_pieFrame* ]]
+    has "$bad" '"pieName_spanErr">第2個指標名稱不得為空<br/></span>' '"pieValue_spanErr">第2個值不得為空<br/></span>' &&
+        [[ $bad != *_pieFrame* ]]
 }
 test_null_msg() {
-    has "$(curl -s "$URL/BadInput.aspx")" '"lineNull_spanErr"><br/>查無資料<br/><br/></span>' '"pieNull_spanErr"><br/>查無資料<br/><br/></span>'
+    has "$bad" '"lineNull_spanErr"><br/>查無資料<br/><br/></span>' '"pieNull_spanErr"><br/>查無資料<br/><br/></span>'
 }
 
 pass=0 fail=0
