@@ -93,7 +93,7 @@ public partial class Common_UserControls_flotr_line : System.Web.UI.UserControl
         {
             for (int j = 0; j < _sPointerName.Split(',').Length; j++)
             {
-                if (_sPointerName.Split(',')[j].ToString().Trim() == "")
+                if (_sPointerName.Split(',')[j].Trim() == "")
                 {
                     _sError += "第" + (j + 1).ToString() + "個指標名稱不得為空<br/>";
                 }
@@ -103,11 +103,11 @@ public partial class Common_UserControls_flotr_line : System.Web.UI.UserControl
             {
                 for (int i = 0; i < _sPointerGroup.Split(',').Length; i++)
                 {
-                    if (_sPointerGroup.Split(',')[i].ToString().Trim() == "")
+                    if (_sPointerGroup.Split(',')[i].Trim() == "")
                     {
                         _sError += "第" + (i + 1).ToString() + "個值組名稱不得為空<br/>";
                     }
-                    if (_sPointerValue.Split(';')[i].ToString().Trim() == "")
+                    if (_sPointerValue.Split(';')[i].Trim() == "")
                     {
                         _sError += "第" + (i + 1).ToString() + "組值組群組內容不得為空<br/>";
                     }
@@ -121,14 +121,14 @@ public partial class Common_UserControls_flotr_line : System.Web.UI.UserControl
             string sChangeValue = "";
             for (int k = 0; k < _sPointerValue.Split(';').Length ; k++)
             {
-                string sGroupValue = _sPointerValue.Split(';')[k].ToString().Trim();
+                string sGroupValue = _sPointerValue.Split(';')[k].Trim();
                 string sGroupChangeValue = "";
                 
                 if (_sPointerName.Split(',').Length == sGroupValue.Split(',').Length)
                 {
                     for (int i = 0; i < sGroupValue.Split(',').Length; i++)
                     {
-                        if (sGroupValue.Split(',')[i].ToString().Trim() == "")
+                        if (sGroupValue.Split(',')[i].Trim() == "")
                         {
                             _sError = _sError + "第" + (k + 1).ToString() + "組值組群組第" + (i + 1).ToString() + "個值不得為空<br/>";
                         }
@@ -136,7 +136,7 @@ public partial class Common_UserControls_flotr_line : System.Web.UI.UserControl
                         int val = 0;
                         int max = 0;
                         
-                        if (Int32.TryParse(sGroupValue.Split(',')[i].ToString().Trim(), out val) && Int32.TryParse(_sMaxValue.ToString().Trim(),out max))
+                        if (Int32.TryParse(sGroupValue.Split(',')[i].Trim(), out val) && Int32.TryParse(_sMaxValue.Trim(),out max))
                         {
                             if (sGroupChangeValue != "")
                             {
@@ -149,7 +149,7 @@ public partial class Common_UserControls_flotr_line : System.Web.UI.UserControl
                             }
                             else
                             {
-                                sGroupChangeValue += sGroupValue.Split(',')[i].ToString().Trim();
+                                sGroupChangeValue += sGroupValue.Split(',')[i].Trim();
                             }
 
                         }

@@ -77,11 +77,11 @@ public partial class Common_UserControls_flotr_pie : System.Web.UI.UserControl
         {
             for (int i = 0; i < _sPointerName.Split(',').Length; i++)
             {
-                if (_sPointerName.Split(',')[i].ToString().Trim() == "")
+                if (_sPointerName.Split(',')[i].Trim() == "")
                 {
                     _sError += "第" + (i + 1).ToString() + "個指標名稱不得為空<br/>";
                 }
-                if (_sPointerValue.Split(',')[i].ToString().Trim() == "")
+                if (_sPointerValue.Split(',')[i].Trim() == "")
                 {
                     _sError += "第" + (i + 1).ToString() + "個值不得為空<br/>";
                 }
